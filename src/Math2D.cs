@@ -30,6 +30,7 @@ namespace EvnoMex
                 for (int i = 0; i < nX; i++)
                 {
                     smoothed[j, i] = values[j, i];
+                    // Normal mode averages around the data cells, okNoDataOnly around the no-data ones.
                     if (okNoDataOnly != (values[j, i] == noData))
                         continue;
 

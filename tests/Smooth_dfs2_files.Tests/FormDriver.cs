@@ -54,6 +54,16 @@ step 1
             return filePath;
         }
 
+        /// <summary>
+        /// The window, started without arguments, with fileName read from folder.
+        /// </summary>
+        public static FormSmooth_dfs2_files OpenWindow(string folder, string fileName, string text)
+        {
+            FormSmooth_dfs2_files form = new FormSmooth_dfs2_files(new string[0]);
+            Call(form, "button_FileIn_Click", WriteFile(folder, fileName, text));
+            return form;
+        }
+
         public static T Get<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();

@@ -73,8 +73,7 @@ namespace EvnoMex.Tests
         public void Window_SmoothsWithAverageWeightedByDistance_AndShowsTheLog()
         {
             string folder = NewFolder();
-            FormSmooth_dfs2_files form = new FormSmooth_dfs2_files(new string[0]);
-            Call(form, "button_FileIn_Click", WriteFile(folder, "model.dfs2", Input));
+            FormSmooth_dfs2_files form = OpenWindow(folder, "model.dfs2", Input);
             Get<ComboBox>(form, "comboBox_AvgSelect").SelectedIndex = 1;
             Get<TextBox>(form, "textBox_RadiusCenCell").Text = "0.5";
 
@@ -97,8 +96,7 @@ namespace EvnoMex.Tests
         public void Window_FillsOnlyTheNoDataCells()
         {
             string folder = NewFolder();
-            FormSmooth_dfs2_files form = new FormSmooth_dfs2_files(new string[0]);
-            Call(form, "button_FileIn_Click", WriteFile(folder, "model.dfs2", Input));
+            FormSmooth_dfs2_files form = OpenWindow(folder, "model.dfs2", Input);
             Get<CheckBox>(form, "checkBoxNoData").Checked = true;
             Assert.Equal("Fill gaps in dfs2 file", Get<Button>(form, "button_Write").Text);
 
@@ -112,8 +110,7 @@ namespace EvnoMex.Tests
         public void Window_CapsAsValueAndAsTimesTheMedian_AndLogsTheCounts()
         {
             string folder = NewFolder();
-            FormSmooth_dfs2_files form = new FormSmooth_dfs2_files(new string[0]);
-            Call(form, "button_FileIn_Click", WriteFile(folder, "model.dfs2", Input));
+            FormSmooth_dfs2_files form = OpenWindow(folder, "model.dfs2", Input);
             Get<CheckBox>(form, "checkBox_CapHigher").Checked = true;
             Get<ComboBox>(form, "comboBox_CapHigher").SelectedIndex = 0;
             Get<TextBox>(form, "textBox_CapHigher").Text = "4";
@@ -138,8 +135,7 @@ namespace EvnoMex.Tests
             StringBuilder text = new StringBuilder("title Large\napp Grid maker 0\ngrid 52 51 0 0 1 1\ntime 2020-01-01T00:00:00 60 1\ndelete -1\nitem Depth;Bathymetry;m\nstep 0\n");
             for (int j = 0; j < 51; j++)
                 text.AppendLine(string.Join(" ", Enumerable.Repeat("7", 52)));
-            FormSmooth_dfs2_files form = new FormSmooth_dfs2_files(new string[0]);
-            Call(form, "button_FileIn_Click", WriteFile(folder, "large.dfs2", text.ToString()));
+            FormSmooth_dfs2_files form = OpenWindow(folder, "large.dfs2", text.ToString());
 
             var dialogs = AnswerDialogs(() => Call(form, "button_Write_Click", null, EventArgs.Empty));
 
@@ -155,8 +151,7 @@ namespace EvnoMex.Tests
         public void Escape_AbortsTheRunBetweenMatrices()
         {
             string folder = NewFolder();
-            FormSmooth_dfs2_files form = new FormSmooth_dfs2_files(new string[0]);
-            Call(form, "button_FileIn_Click", WriteFile(folder, "model.dfs2", Input));
+            FormSmooth_dfs2_files form = OpenWindow(folder, "model.dfs2", Input);
             Timer escape = new Timer();
             escape.Interval = 1;
             escape.Tick += delegate { Call(form, "FormSmooth_dfs2_files_KeyDown", form, new KeyEventArgs(Keys.Escape)); };
