@@ -94,13 +94,13 @@ namespace DHI.Generic.MikeZero.DFS
                 fileInfo.TimeAxis.NumberOfTimeSteps.ToString(_invariant)));
             writer.WriteLine("delete " + fileInfo.DeleteValueFloat.ToString("R", _invariant));
             foreach (DfsItemInfo item in itemInfo)
-                writer.WriteLine("item " + item.Name + ";" + item.Quantity.ItemDescription + ";" + item.Quantity.UnitAbbreviation);
+                writer.WriteLine("item " + FormatItem(item.Name, item.Quantity));
             return new Dfs2File(fileInfo, spatialAxis, itemInfo, writer);
         }
 
         internal void WriteStaticItem(string name, eumQuantity quantity, float[] data)
         {
-            _writer.WriteLine("static " + name + ";" + quantity.ItemDescription + ";" + quantity.UnitAbbreviation);
+            _writer.WriteLine("static " + FormatItem(name, quantity));
             WriteRows(data);
         }
 
@@ -175,6 +175,11 @@ namespace DHI.Generic.MikeZero.DFS
             if (words.Length != n)
                 throw new FormatException(n + " values expected in '" + text + "'.");
             return words;
+        }
+
+        static string FormatItem(string name, eumQuantity quantity)
+        {
+            return name + ";" + quantity.ItemDescription + ";" + quantity.UnitAbbreviation;
         }
 
         static T ParseItem<T>(string text) where T : DfsItemInfo, new()
