@@ -140,15 +140,18 @@ namespace EvnoMex
                 for (int i = 0; i < nX; i++)
                 {
                     float v = values[j, i];
-                    if (v != noData && v > higher)
+                    if (v != noData)
                     {
-                        v = higher;
-                        nValues++;
-                    }
-                    else if (v != noData && v < lower)
-                    {
-                        v = lower;
-                        nCapped++;
+                        if (v > higher)
+                        {
+                            v = higher;
+                            nValues++;
+                        }
+                        else if (v < lower)
+                        {
+                            v = lower;
+                            nCapped++;
+                        }
                     }
                     capped[j, i] = v;
                 }
