@@ -36,7 +36,7 @@ namespace EvnoMex
         /// <summary>
         /// With command-line arguments the form runs unattended: args[0] is the input file and
         /// args[1] the selection file. Both caps and the selection are switched on, the write runs,
-        /// and the form closes, so at least two arguments are expected.
+        /// and the form closes. With fewer than two arguments the window opens as without any.
         /// </summary>
         public FormSmooth_dfs2_files(string[] args)
         {
@@ -76,7 +76,7 @@ namespace EvnoMex
             _okEscPressed = false;
             // In quiet mode, checking the cap boxes after the input is read also enables
             // checkBox_InSel, because both cap combo boxes default to index 1 (percentile).
-            if (_quietMode = (args.Length != 0))
+            if (_quietMode = (args.Length > 1))
             {
                 button_FileIn_Click(args[0]);
                 checkBox_CapHigher.Checked = true;

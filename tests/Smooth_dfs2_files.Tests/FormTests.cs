@@ -38,6 +38,11 @@ namespace EvnoMex.Tests
             // percentile of the cells that the Grid Codes item selects: 2.333, 3.667, 4.25, 4.667.
             AssertMatrix(new float[,] { { 2.533333f, 2.75f, 11f / 3 }, { 10f / 3, 4.25f, 4.604167f } }, ReadMatrix(output, 0, 0));
             Assert.Contains("Successful attempt to create file model_smoothed_1_capped.dfs2", File.ReadAllText(Path.Combine(folder, "model_smoothed_1_capped.log")));
+
+            // With the input alone the run is not unattended: the window opens as without arguments.
+            form = new FormSmooth_dfs2_files(new string[] { input });
+            Assert.False(form.IsDisposed);
+            form.Dispose();
         }
 
         [Fact]
