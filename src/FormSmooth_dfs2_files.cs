@@ -345,7 +345,7 @@ namespace EvnoMex
                 if (centralCellRadius > 1)
                     centralCellRadius = 1;
                 else if (centralCellRadius < 0.01)
-                    centralCellRadius = (float)0.01;
+                    centralCellRadius = 0.01f;
                 textBox_RadiusCenCell.Text = centralCellRadius.ToString();
             }
             else
